@@ -1,0 +1,14 @@
+-- The point-of-sale database and the login CDBUtil uses; safe to run again.
+CREATE DATABASE IF NOT EXISTS pos;
+USE pos;
+CREATE TABLE IF NOT EXISTS ProductLevel (ProductLevelID INT PRIMARY KEY, ProductLevelName VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS ProductGroup (ProductGroupID INT PRIMARY KEY, ProductLevelID INT NOT NULL, IsComment TINYINT NOT NULL DEFAULT 0);
+CREATE TABLE IF NOT EXISTS ProductDept (ProductDeptID INT PRIMARY KEY, ProductGroupID INT NOT NULL);
+CREATE TABLE IF NOT EXISTS Products (ProductID INT PRIMARY KEY, ProductDeptID INT NOT NULL, ProductName VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS ProductPrice (ProductID INT PRIMARY KEY, ProductPrice DECIMAL(10,2) NOT NULL);
+CREATE TABLE IF NOT EXISTS MenuComment (MenuCommentID INT PRIMARY KEY, ProductLevelID INT NOT NULL,
+    MenuCommentName_0 VARCHAR(100) NOT NULL, MenuCommentName_1 VARCHAR(100) NOT NULL DEFAULT '',
+    MenuCommentName_2 VARCHAR(100) NOT NULL DEFAULT '', MenuCommentName_3 VARCHAR(100) NOT NULL DEFAULT '',
+    MenuCommentOrdering INT NOT NULL DEFAULT 0);
+CREATE USER IF NOT EXISTS pos@localhost IDENTIFIED BY 'pos';
+GRANT SELECT, INSERT ON pos.* TO pos@localhost;
