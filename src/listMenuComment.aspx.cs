@@ -76,6 +76,11 @@ public partial class MenuCommentSetting_listMenuComment : System.Web.UI.Page
 
     }
 
+    protected void Page_Unload(object sender, EventArgs e)
+    {
+        conn.Close();
+    }
+
     //***** Create Data Table MenuComment *****//
     protected String createTableMenuComment(int lang, int productLevelId)
     {
