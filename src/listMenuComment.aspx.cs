@@ -207,14 +207,14 @@ public partial class MenuCommentSetting_listMenuComment : System.Web.UI.Page
 
         // Entry 0 is the page title; entries 1 to 7 fill txtLabel in the order the table generator
         // reads them, so fewer than eight entries throws here.
-        Label1.Text = (string)txt[0].Lang;
+        Label1.Text = txt[0].Lang;
 
-        txtLabel.Insert(0, (string)txt[1].Lang);
-        txtLabel.Insert(1, (string)txt[2].Lang);
-        txtLabel.Insert(2, (string)txt[3].Lang);
-        txtLabel.Insert(3, (string)txt[4].Lang);
-        txtLabel.Insert(4, (string)txt[5].Lang);
-        txtLabel.Insert(5, (string)txt[6].Lang);
-        txtLabel.Insert(6, (string)txt[7].Lang);
+        txtLabel.Insert(0, txt[1].Lang);
+        txtLabel.Insert(1, txt[2].Lang);
+        txtLabel.Insert(2, txt[3].Lang);
+        txtLabel.Insert(3, txt[4].Lang);
+        txtLabel.Insert(4, txt[5].Lang);
+        txtLabel.Insert(5, txt[6].Lang);
+        txtLabel.Insert(6, txt[7].Lang);
     }
 }
