@@ -193,17 +193,14 @@ public partial class MenuCommentSetting_listMenuComment : System.Web.UI.Page
 
     protected void callLanguageXml()
     {
-        string fileName = null;
-        string path = null;
         int lang = Convert.ToInt32(Session["LangID"]);
-        fileName = "Language05.xml";
-        path = Request.PhysicalApplicationPath;
+        string fileName = "Language05.xml";
+        string path = Request.PhysicalApplicationPath;
         path += "\\Resources\\";
         path += fileName;
 
-        List<Language_Data> txt = new List<Language_Data>();
         // Labels for screen 40009 are read from Resources\Language05.xml in the session language.
-        txt = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(40009, -1, -1, lang, path);
+        List<Language_Data> txt = pRoMiSeLanguage.pRoMiSeLanguage.ListLangInfo(40009, -1, -1, lang, path);
 
         // Entry 0 is the page title; entries 1 to 7 fill txtLabel in the order the table generator
         // reads them, so fewer than eight entries throws here.
